@@ -2,7 +2,6 @@ namespace MinoTia.RS.Tests
 {
     using System;
     using System.IO;
-    using System.Linq;
     using System.ServiceModel;
     using MinoTia.RS.DataContracts;
     using MinoTia.RS.Proxy.RSClient;
@@ -84,13 +83,12 @@ namespace MinoTia.RS.Tests
             }
         
         [Theory]
-        [InlineData("default")]
-        [InlineData("name")]
-        [InlineData("name and address string")]
-        [InlineData("name and EndpointAddress")]
-        [InlineData("binding and address")]
-        public void ACallAfterCloseOrAbortRecreatesTheProxyTheWayItWasMade(string way) {
-            string address = way.StartsWith("name and") || way == "binding and address" ? ServiceFixture.OtherAddress : ServiceFixture.ConfigAddress;
+        [InlineData("default", ServiceFixture.ConfigAddress)]
+        [InlineData("name", ServiceFixture.ConfigAddress)]
+        [InlineData("name and address string", ServiceFixture.OtherAddress)]
+        [InlineData("name and EndpointAddress", ServiceFixture.OtherAddress)]
+        [InlineData("binding and address", ServiceFixture.OtherAddress)]
+        public void ACallAfterCloseOrAbortRecreatesTheProxyTheWayItWasMade(string way, string address) {
             using (ReportingServiceClient client = Create(way)) {
                 Assert.Contains(address, client.GetContextInfo());
                 client.Close();
