@@ -119,7 +119,7 @@ namespace MinoTia.RS.Proxy.RSClient
                     }
                 // Close this proxy
                 // ----------------
-                if ((object)(_instance) != (object)(this)) {
+                if (_instance != this) {
                     base.Close();
                     }
                 }
@@ -135,7 +135,7 @@ namespace MinoTia.RS.Proxy.RSClient
                     }
                 // Abort this proxy
                 // ----------------
-                if ((object)(_instance) != (object)(this)) {
+                if (_instance != this) {
                     base.Abort();
                     }
                 }
